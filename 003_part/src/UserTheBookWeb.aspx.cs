@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Bll;
-using Model;
 namespace 图书管理系统
 {
     public partial class UserTheBookWeb : System.Web.UI.Page

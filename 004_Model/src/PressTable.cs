@@ -1,0 +1,9 @@
+namespace Model
+{
+    public class PressTable
+    {
+        public string PreName;
+        public string PreAddress;
+        public string PreTel;
+    }
+}
