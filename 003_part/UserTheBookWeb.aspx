@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
+    <meta charset="utf-8" />
     <title>还书</title>
     <script type="text/javascript">
         // 查询填好结果后显示读者信息和未还的书

@@ -60,8 +60,10 @@ class Session(NetworkStream net, string connStr)
             {
                 while (true) Handle();
             }
-            catch (EndOfStreamException) { }
-            catch (IOException) { }
+            catch (Exception e)
+            {
+                if (e is not (EndOfStreamException or IOException)) Console.Error.WriteLine(e);
+            }
         }
     }
 
