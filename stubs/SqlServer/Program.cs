@@ -191,7 +191,7 @@ class Session(NetworkStream net, string connStr)
         long count = 0;
         try
         {
-            var cmd = db.CreateCommand();
+            using var cmd = db.CreateCommand();
             cmd.Transaction = tx;
             cmd.CommandText = Translate(sql, db, tx);
             foreach (var (name, value) in parameters) cmd.Parameters.AddWithValue(name, value);
