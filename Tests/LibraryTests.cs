@@ -15,6 +15,16 @@ public class LibraryTests
         return dt.Rows.Cast<DataRow>().Select(r => r[name]).ToList();
     }
 
+    static List<string> Names(SqlDataReader reader)
+    {
+        List<string> names = new List<string>();
+        using (reader)
+        {
+            while (reader.Read()) names.Add(reader.GetString(0));
+        }
+        return names;
+    }
+
     [Fact]
     public void Administrators()
     {
@@ -119,11 +129,7 @@ public class LibraryTests
         DataTable dt = categories.select("BookCategory like '类%' order by ID");
         Assert.True(categories.update(new Model.CategoryTable { BookCategory = "类丙" }, (int)dt.Rows[0]["ID"]));
         Assert.True(categories.delete((int)dt.Rows[1]["ID"]));
-        List<string> names = new List<string>();
-        using (SqlDataReader reader = categories.aselect(""))
-        {
-            while (reader.Read()) names.Add(reader.GetString(0));
-        }
+        List<string> names = Names(categories.aselect(""));
         Assert.Contains("类丙", names);
         Assert.DoesNotContain("类乙", names);
     }
@@ -150,11 +156,7 @@ public class LibraryTests
         DataTable dt = presses.select("PreName like '社%' order by ID");
         Assert.True(presses.update(new Model.PressTable { PreName = "社丙", PreAddress = "c", PreTel = "3" }, (int)dt.Rows[0]["ID"]));
         Assert.True(presses.delete((int)dt.Rows[1]["ID"]));
-        List<string> names = new List<string>();
-        using (SqlDataReader reader = presses.aselect(""))
-        {
-            while (reader.Read()) names.Add(reader.GetString(0));
-        }
+        List<string> names = Names(presses.aselect(""));
         Assert.Equal(new[] { "社丙" }, names);
     }
 
