@@ -17,9 +17,10 @@ dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 1433 002_Dal/schema.sql >
 echo $! > .run/sqlserver.pid
 fastcgi-mono-server4 /applications=/:"$PWD/003_part" /socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
 echo $! > .run/fastcgi.pid
-nginx -p "$PWD/.run/" -c "$PWD/003_part/nginx.conf"
 for i in $(seq 60); do
-    curl -sf -o /dev/null http://127.0.0.1:8080/UserBorrowWeb.aspx && break
+    (exec 3<>/dev/tcp/127.0.0.1/9000) 2>/dev/null && break
     sleep 1
 done
+nginx -p "$PWD/.run/" -c "$PWD/003_part/nginx.conf"
+curl -sf -o /dev/null http://127.0.0.1:8080/UserBorrowWeb.aspx || true
 echo "Site: http://127.0.0.1:8080/UserBorrowWeb.aspx"
