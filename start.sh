@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 mkdir -p .run
-for pid in .run/*.pid; do [ -f "$pid" ] && kill "$(cat "$pid")" 2>/dev/null; done
+for pid in .run/*.pid; do [ -f "$pid" ] && kill "$(cat "$pid")" 2>/dev/null || true; done
 sleep 1
 rm -f .run/*.pid
 [ "$1" = stop ] && exit 0
