@@ -13,14 +13,14 @@ if ! (command -v mono && command -v nginx && command -v fastcgi-mono-server4 && 
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx-light curl
 fi
 dotnet build
-dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 1433 002_Dal/schema.sql > .run/sqlserver.log 2>&1 &
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 1433 Dal/schema.sql > .run/sqlserver.log 2>&1 &
 echo $! > .run/sqlserver.pid
-fastcgi-mono-server4 /applications=/:"$PWD/003_part" /socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
+fastcgi-mono-server4 /applications=/:"$PWD/图书管理系统" /socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
 echo $! > .run/fastcgi.pid
 for i in $(seq 60); do
     (exec 3<>/dev/tcp/127.0.0.1/9000) 2>/dev/null && break
     sleep 1
 done
-nginx -p "$PWD/.run/" -c "$PWD/003_part/nginx.conf"
+nginx -p "$PWD/.run/" -c "$PWD/图书管理系统/nginx.conf"
 curl -sf -o /dev/null http://127.0.0.1:8080/UserBorrowWeb.aspx || true
 echo "Site: http://127.0.0.1:8080/UserBorrowWeb.aspx"
