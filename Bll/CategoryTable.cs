@@ -28,7 +28,7 @@ namespace Bll
         public SqlDataReader aselect(string strWhere)
         {
 
-            return dcat.aselct(strWhere);
+            return dcat.aselect(strWhere);
         }
     }
 }

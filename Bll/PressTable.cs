@@ -27,7 +27,7 @@ namespace Bll
         public SqlDataReader aselect(string strWhere)
         {
 
-            return dpre.aselct(strWhere);
+            return dpre.aselect(strWhere);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Dal
         /// <returns></returns>
         public bool update(Model.AdminTable mAdm,int oldID)
         {
-            string adminDate="update AdminTable set AdminName=@AdminName,AdminPwd=@AdminPwd,AdminTrouble=@AdminTrouble,AdminAnserwer=@AdminAnserwer where ID=@oldID";
+            string adminUpdate="update AdminTable set AdminName=@AdminName,AdminPwd=@AdminPwd,AdminTrouble=@AdminTrouble,AdminAnserwer=@AdminAnserwer where ID=@oldID";
             List<SqlParameter> adp = new List<SqlParameter>();
              adp.Add(new SqlParameter("@ID", mAdm.ID));
             adp.Add(new SqlParameter("@AdminName", mAdm.AdminName));
@@ -42,7 +42,7 @@ namespace Dal
             adp.Add(new SqlParameter("@AdminTrouble", mAdm.AdminTrouble));
             adp.Add(new SqlParameter("@AdminAnserwer", mAdm.AdminAnswer));
             adp.Add(new SqlParameter("@oldID", oldID));
-            return SqlServerDbHelper.Execute(adminDate, adp);
+            return SqlServerDbHelper.Execute(adminUpdate, adp);
 
         }
         /// <summary>
@@ -52,10 +52,10 @@ namespace Dal
         /// <returns></returns>
         public bool delete(int ID)
         {
-            string admindate = "delete from AdminTable where ID=@ID";
+            string adminDelete = "delete from AdminTable where ID=@ID";
             List<SqlParameter> adp = new List<SqlParameter>();
             adp.Add(new SqlParameter("@ID", ID));
-            return SqlServerDbHelper.Execute(admindate, adp);
+            return SqlServerDbHelper.Execute(adminDelete, adp);
         }
         /// <summary>
         /// 查询操作

@@ -38,10 +38,10 @@ namespace Dal
         }
         public bool delete(string ID)
         {
-            string borupdate = "delete  from  BorTable where ID=@ID";
+            string bordelete = "delete  from  BorTable where ID=@ID";
             List<SqlParameter> borp = new List<SqlParameter>();
             borp.Add(new SqlParameter("@ID", ID));
-            return SqlServerDbHelper.Execute(borupdate, borp);
+            return SqlServerDbHelper.Execute(bordelete, borp);
 
         }
         /// <summary>

@@ -36,10 +36,10 @@ namespace Dal
         /// <returns></returns>
         public bool delete(string ID)
         {
-            string bta = "delete  from  BorrowTable where ID=@ID";
+            string btdelete = "delete  from  BorrowTable where ID=@ID";
             List<SqlParameter> btp = new List<SqlParameter>();
             btp.Add(new SqlParameter("@ID", ID));
-            return SqlServerDbHelper.Execute(bta, btp);
+            return SqlServerDbHelper.Execute(btdelete, btp);
 
         }
         /// <summary>
@@ -49,12 +49,12 @@ namespace Dal
         /// <returns></returns>
         public DataTable select(string strWhere)
         {
-            string bta = "select * from BorrowTable";
+            string btselect = "select * from BorrowTable";
             if (strWhere != "")
             {
-                bta = bta + " where " + strWhere;
+                btselect = btselect + " where " + strWhere;
             }
-            return SqlServerDbHelper.query(bta);
+            return SqlServerDbHelper.query(btselect);
         }
         /// <summary>
         /// 借书时增加借书记录并更改图书借出状态

@@ -16,10 +16,10 @@ namespace Dal
        /// <returns></returns>
        public bool insert(Model.CategoryTable mCat)
        {
-           string cdtirInsert = "insert into CategoryTable values (@BookCategory)";
-           List<SqlParameter> CDTIR = new List<SqlParameter>();
-           CDTIR.Add(new SqlParameter("@BookCategory", mCat.BookCategory));
-           return SqlServerDbHelper.Execute(cdtirInsert, CDTIR);
+           string catInsert = "insert into CategoryTable values (@BookCategory)";
+           List<SqlParameter> catp = new List<SqlParameter>();
+           catp.Add(new SqlParameter("@BookCategory", mCat.BookCategory));
+           return SqlServerDbHelper.Execute(catInsert, catp);
        }
        /// <summary>
        /// 修改图书类型
@@ -29,11 +29,11 @@ namespace Dal
        /// <returns></returns>
        public bool update(Model.CategoryTable mCat, int oldID)
        {
-           string cdtirupdate = "update CategoryTable set BookCategory=@BookCategory where ID=@oldID";
-           List<SqlParameter> CDTIR = new List<SqlParameter>();
-           CDTIR.Add(new SqlParameter("@BookCategory", mCat.BookCategory));
-           CDTIR.Add(new SqlParameter("@oldID", oldID));
-           return SqlServerDbHelper.Execute(cdtirupdate, CDTIR);
+           string catupdate = "update CategoryTable set BookCategory=@BookCategory where ID=@oldID";
+           List<SqlParameter> catp = new List<SqlParameter>();
+           catp.Add(new SqlParameter("@BookCategory", mCat.BookCategory));
+           catp.Add(new SqlParameter("@oldID", oldID));
+           return SqlServerDbHelper.Execute(catupdate, catp);
        }
        /// <summary>
        /// 删除图书类型
@@ -42,10 +42,10 @@ namespace Dal
        /// <returns></returns>
        public bool delete(int ID)
        {
-           string cdtirdelete = "delete from CategoryTable where ID=@ID";
-           List<SqlParameter> CDTIR = new List<SqlParameter>();
-           CDTIR.Add(new SqlParameter("@ID", ID));
-           return SqlServerDbHelper.Execute(cdtirdelete, CDTIR);
+           string catdelete = "delete from CategoryTable where ID=@ID";
+           List<SqlParameter> catp = new List<SqlParameter>();
+           catp.Add(new SqlParameter("@ID", ID));
+           return SqlServerDbHelper.Execute(catdelete, catp);
        }
        /// <summary>
        /// 动态条件查询
@@ -54,14 +54,14 @@ namespace Dal
        /// <returns></returns>
        public DataTable select(string strWhere)
        {
-           string cdtirselect = "select * from CategoryTable";
+           string catselect = "select * from CategoryTable";
            if (strWhere != "")
            {
-               cdtirselect = cdtirselect + " where " + strWhere;
+               catselect = catselect + " where " + strWhere;
            }
-           return SqlServerDbHelper.query(cdtirselect);
+           return SqlServerDbHelper.query(catselect);
        }
-       public SqlDataReader aselct(string str)
+       public SqlDataReader aselect(string str)
        {
            string bcsr = "select BookCategory from CategoryTable";
            return SqlServerDbHelper.querys(bcsr);

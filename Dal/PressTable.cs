@@ -49,7 +49,7 @@ namespace Dal
             return SqlServerDbHelper.query(presele);
  
         }
-        public SqlDataReader aselct(string str)
+        public SqlDataReader aselect(string str)
         {
             string pr = "select PreName from PressTable";
             return SqlServerDbHelper.querys(pr);

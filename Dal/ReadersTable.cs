@@ -34,12 +34,12 @@ namespace Dal
         }
         public DataTable select(string strWhere)
         {
-            string  reaupdate = "select * from ReadersTable";
+            string  reaselect = "select * from ReadersTable";
             if (strWhere != "")
             {
-                reaupdate = reaupdate + " where " + strWhere;
+                reaselect = reaselect + " where " + strWhere;
             }
-            return SqlServerDbHelper.query(reaupdate);
+            return SqlServerDbHelper.query(reaselect);
         }
     }
 }
