@@ -19,10 +19,9 @@ namespace 图书管理系统
         public void bind()
         {
             BorTable bor = new BorTable();
-            DataTable dtbor = new DataTable();
             // Convert.ToInt32 throws FormatException when the reader number is not an integer, so
             // bind stops before any label changes.
-            dtbor = bor.select("BorId='" + Convert.ToInt32(txt_broid.Text) + "'");
+            DataTable dtbor = bor.select("BorId='" + Convert.ToInt32(txt_broid.Text) + "'");
 
             // Name and type come from the first matching reader row.
             lab_broname.Text = dtbor.Rows[0]["BorName"].ToString();
