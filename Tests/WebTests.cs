@@ -65,6 +65,14 @@ public class WebTests
         Assert.Contains("<span id=\"lab_fine\">5</span>", html);
         Assert.Contains("<td>书七二</td>", html);
         Assert.DoesNotContain("书七一", html);
+
+        // A reader number with no reader row shows no data.
+        HttpResponseMessage unknown = await PostBack("UserTheBookWeb.aspx", html, new Dictionary<string, string> { { "txt_broid", "79" }, { "btn_query", "查询" } });
+        html = await unknown.Content.ReadAsStringAsync();
+        Assert.Equal(HttpStatusCode.OK, unknown.StatusCode);
+        Assert.Contains("<span id=\"lab_broname\"></span>", html);
+        Assert.Contains("<span id=\"lab_fine\">0</span>", html);
+        Assert.DoesNotContain("书七二", html);
     }
 
     [Fact]

@@ -23,9 +23,9 @@ namespace 图书管理系统
             // bind stops before any label changes.
             DataTable dtbor = bor.select("BorId='" + Convert.ToInt32(txt_broid.Text) + "'");
 
-            // Name and type come from the first matching reader row.
-            lab_broname.Text = dtbor.Rows[0]["BorName"].ToString();
-            lab_Readers.Text = dtbor.Rows[0]["BorTitle"].ToString();
+            // Name and type come from the first matching reader row; with no such row they show nothing.
+            lab_broname.Text = dtbor.Rows.Count > 0 ? dtbor.Rows[0]["BorName"].ToString() : "";
+            lab_Readers.Text = dtbor.Rows.Count > 0 ? dtbor.Rows[0]["BorTitle"].ToString() : "";
             
             float fine = 0;
             BorrowTable burr = new BorrowTable();
